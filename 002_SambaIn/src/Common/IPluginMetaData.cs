@@ -1,0 +1,6 @@
+namespace Common {
+    public interface IPluginMetaData {
+        string Name { get; }
+        string LicenceKey { get; }
+    }
+}
