@@ -11,6 +11,7 @@ namespace Plugin {
 	public partial class tpop : Window {
 		DispatcherTimer timer = new DispatcherTimer();
 		public tpop() {
+			InitializeComponent();
 			// Positioning waits until ApplicationIdle so that layout has run and ActualWidth,
 			// ActualHeight and the presentation source are available; TransformFromDevice converts
 			// the work-area corner before the window size is subtracted.
