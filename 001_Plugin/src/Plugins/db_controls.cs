@@ -127,6 +127,24 @@ namespace Plugins {
 			}
 		}
 		#endregion
+		#region portion_table
+		private void portion_table_generate() {
+			string connectionString = Application.Current.Properties["connection_string"].ToString();
+			string sqlquery = "CREATE TABLE[dbo].[in_onlineorder_portions]([id] [int] IDENTITY(1,1) NOT NULL, [online_id] [int] NULL,[samba_id] [int] NULL,[online_item_id] [int] NULL,[name] [nvarchar](100) NULL,[price] [decimal](18, 2) NULL) ON[PRIMARY]";
+			using (SqlConnection conn = new SqlConnection(connectionString)) {
+				try {
+					conn.Open();
+					using (SqlCommand cmd = new SqlCommand(sqlquery, conn)) {
+						cmd.ExecuteNonQuery();
+					}
+					conn.Close();
+				} catch (Exception exception) {
+					conn.Close();
+					Console.WriteLine(exception.Message.ToString());
+				}
+			}
+		}
+		#endregion
 		#region order_control
 		/// <summary>
 		/// Returns the stored order_id, or "" when none exists or the query fails. An empty result
@@ -251,30 +269,32 @@ namespace Plugins {
 		#region orderekle
 		/// <summary>
 		/// Does no duplicate check; callers use orderkontrol to see whether an order_id is already
-		/// stored.
+		/// stored. Returns false when the order could not be stored. A null field is stored as NULL.
 		/// </summary>
-		public void orderekle(string order_id, string total_price, string client_first_name, string client_last_name, string client_phone, string instructions, string type, string payment, string accepted_at, string fullfill_at) {
+		public bool orderekle(string order_id, string total_price, string client_first_name, string client_last_name, string client_phone, string instructions, string type, string payment, string accepted_at, string fullfill_at) {
 			string connectionString = Application.Current.Properties["connection_string"].ToString();
 			string sqlquery = "insert into in_onlineorder_orders (order_id,total_price,client_first_name,client_last_name,client_phone,instructions,type,payment,accepted_at,fullfill_at) values (@order_id,@total_price,@client_first_name,@client_last_name,@client_phone,@instructions,@type,@payment,@accepted_at,@fullfill_at)";
 			using (SqlConnection conn = new SqlConnection(connectionString)) {
 				try {
 					conn.Open();
 					using (SqlCommand cmd = new SqlCommand(sqlquery, conn)) {
-						cmd.Parameters.AddWithValue("order_id", order_id);
-						cmd.Parameters.AddWithValue("total_price", total_price);
-						cmd.Parameters.AddWithValue("client_first_name", client_first_name);
-						cmd.Parameters.AddWithValue("client_last_name", client_last_name);
-						cmd.Parameters.AddWithValue("client_phone", client_phone);
-						cmd.Parameters.AddWithValue("instructions", instructions);
-						cmd.Parameters.AddWithValue("type", type);
-						cmd.Parameters.AddWithValue("payment", payment);
-						cmd.Parameters.AddWithValue("accepted_at", accepted_at);
-						cmd.Parameters.AddWithValue("fullfill_at", fullfill_at);
+						cmd.Parameters.AddWithValue("order_id", (object)order_id ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("total_price", (object)total_price ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("client_first_name", (object)client_first_name ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("client_last_name", (object)client_last_name ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("client_phone", (object)client_phone ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("instructions", (object)instructions ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("type", (object)type ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("payment", (object)payment ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("accepted_at", (object)accepted_at ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("fullfill_at", (object)fullfill_at ?? DBNull.Value);
 						cmd.ExecuteNonQuery();
 					}
 					conn.Close();
+					return true;
 				} catch {
 					conn.Close();
+					return false;
 				}
 			}
 		}
@@ -286,6 +306,7 @@ namespace Plugins {
 		/// </summary>
 		public void dbuygunmu() {
 			if (!IsTableExisting("in_onlineorder_products")) product_table_generate();
+			if (!IsTableExisting("in_onlineorder_portions")) portion_table_generate();
 			if (!IsTableExisting("in_onlineorder_orders")) order_table_generate();
 			short entityId = findEntityType(Plugins.Properties.Settings.Default.varlik.ToString());
 			entityFieldCreator(entityId);
@@ -316,6 +337,7 @@ namespace Plugins {
 			wC1.Headers.Add("Authorization", "Bearer " + token);
 			wC1.Headers[HttpRequestHeader.ContentType] = "application/json";
 			string asd1 = wC1.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
+			wC1.Dispose();
 		}
 		#endregion
 		#region close_ticket
@@ -332,12 +354,14 @@ namespace Plugins {
 			wC1.Headers.Add("Authorization", "Bearer " + token);
 			wC1.Headers[HttpRequestHeader.ContentType] = "application/json";
 			string asd1 = wC1.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
+			wC1.Dispose();
 		}
 		#endregion
 		#region urunekle
 		/// <summary>
 		/// price arrives as a string and SQL Server converts it to decimal(18,2); a value that does
-		/// not convert fails the insert, and the error is swallowed.
+		/// not convert fails the insert, and the error is swallowed. A null name or price is stored
+		/// as NULL.
 		/// </summary>
 		public void urunekle(int online_id,int samba_id, string name,string price) {
 			string connectionString = Application.Current.Properties["connection_string"].ToString();
@@ -348,8 +372,8 @@ namespace Plugins {
 					using (SqlCommand cmd = new SqlCommand(sqlquery, conn)) {
 						cmd.Parameters.AddWithValue("online_id", online_id);
 						cmd.Parameters.AddWithValue("samba_id", samba_id);
-						cmd.Parameters.AddWithValue("name", name);
-						cmd.Parameters.AddWithValue("price", price);
+						cmd.Parameters.AddWithValue("name", (object)name ?? DBNull.Value);
+						cmd.Parameters.AddWithValue("price", (object)price ?? DBNull.Value);
 						cmd.ExecuteNonQuery();
 					}
 					conn.Close();
