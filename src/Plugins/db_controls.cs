@@ -57,7 +57,7 @@ namespace Plugins {
 						short entity_id=0;
 						SqlDataReader reader = cmd.ExecuteReader();
 						while (reader.Read()) {
-							entity_id = Convert.ToInt16(reader["Id"].ToString());
+							entity_id = Convert.ToInt16(reader["Id"]);
 						}
 						reader.Close();
 						return entity_id;
@@ -122,7 +122,7 @@ namespace Plugins {
 					conn.Close();
 				} catch (Exception exception) {
 					conn.Close();
-					Console.WriteLine(exception.Message.ToString());
+					Console.WriteLine(exception.Message);
 				}
 			}
 		}
@@ -140,7 +140,7 @@ namespace Plugins {
 					conn.Close();
 				} catch (Exception exception) {
 					conn.Close();
-					Console.WriteLine(exception.Message.ToString());
+					Console.WriteLine(exception.Message);
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace Plugins {
 					conn.Close();
 				} catch (Exception exception) {
 					conn.Close();
-					Console.WriteLine(exception.Message.ToString());
+					Console.WriteLine(exception.Message);
 					return "";
 				}
 			}
@@ -201,7 +201,7 @@ namespace Plugins {
 					conn.Close();
 				} catch (Exception exception) {
 					conn.Close();
-					Console.WriteLine(exception.Message.ToString());
+					Console.WriteLine(exception.Message);
 					return "";
 				}
 			}
@@ -229,8 +229,7 @@ namespace Plugins {
 						SqlDataReader reader = cmd.ExecuteReader();
 						while (reader.Read()) {
 							gelenrow++;
-							int deger= reader.GetInt32(0);
-							return deger.ToString();
+							return reader.GetInt32(0).ToString();
 						}
 						if (gelenrow == 0) return "";
 						reader.Close();
@@ -238,7 +237,7 @@ namespace Plugins {
 					conn.Close();
 				} catch (Exception exception) {
 					conn.Close();
-					Console.WriteLine(exception.Message.ToString());
+					Console.WriteLine(exception.Message);
 					return "";
 				}
 			}
@@ -308,7 +307,7 @@ namespace Plugins {
 			if (!IsTableExisting("in_onlineorder_products")) product_table_generate();
 			if (!IsTableExisting("in_onlineorder_portions")) portion_table_generate();
 			if (!IsTableExisting("in_onlineorder_orders")) order_table_generate();
-			short entityId = findEntityType(Plugins.Properties.Settings.Default.varlik.ToString());
+			short entityId = findEntityType(Plugins.Properties.Settings.Default.varlik);
 			entityFieldCreator(entityId);
 		}
 		#endregion
@@ -330,14 +329,14 @@ namespace Plugins {
 		/// the response is ignored.
 		/// </summary>
 		public void postrefresh(string token) {
-			WebClient wC1 = new WebClient();
+			WebClient webClient = new WebClient();
 			Dictionary<string, string> dic = new Dictionary<string, string>() {
 			{ "query", "mutation {postResetProductCacheMessage{id}}" }
 			};
-			wC1.Headers.Add("Authorization", "Bearer " + token);
-			wC1.Headers[HttpRequestHeader.ContentType] = "application/json";
-			string asd1 = wC1.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
-			wC1.Dispose();
+			webClient.Headers.Add("Authorization", "Bearer " + token);
+			webClient.Headers[HttpRequestHeader.ContentType] = "application/json";
+			webClient.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
+			webClient.Dispose();
 		}
 		#endregion
 		#region close_ticket
@@ -346,15 +345,15 @@ namespace Plugins {
 		/// JSON-escaped. UTF8 encoding is set so that non-ASCII text is sent as UTF-8.
 		/// </summary>
 		public void closeTerminalTicket(string token, string terminal_id) {
-			WebClient wC1 = new WebClient();
-			wC1.Encoding = System.Text.Encoding.UTF8;
+			WebClient webClient = new WebClient();
+			webClient.Encoding = System.Text.Encoding.UTF8;
 			Dictionary<string, string> dic = new Dictionary<string, string>() {
 						{ "query", "mutation m {closeTerminalTicket(terminalId:\"" + terminal_id + "\")}" }
 					};
-			wC1.Headers.Add("Authorization", "Bearer " + token);
-			wC1.Headers[HttpRequestHeader.ContentType] = "application/json";
-			string asd1 = wC1.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
-			wC1.Dispose();
+			webClient.Headers.Add("Authorization", "Bearer " + token);
+			webClient.Headers[HttpRequestHeader.ContentType] = "application/json";
+			webClient.UploadString(Application.Current.Properties["mesaj_sunucu"].ToString() + "/api/graphql", JsonConvert.SerializeObject(dic));
+			webClient.Dispose();
 		}
 		#endregion
 		#region urunekle
