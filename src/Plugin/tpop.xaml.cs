@@ -26,7 +26,7 @@ namespace Plugin {
 			// Closes after 4 seconds even while hovered, independent of the fade storyboards in
 			// the XAML.
 			timer.Interval = TimeSpan.FromSeconds(4);
-			timer.Tick += (timer_Tick);
+			timer.Tick += timer_Tick;
 		}
 
 		public new void Show() {

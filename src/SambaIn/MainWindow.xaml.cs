@@ -160,21 +160,21 @@ namespace SambaIn {
         private void canvas1_SizeChanged(object sender, SizeChangedEventArgs e)
         {
 
-            foreach (UserControl z in canvas1.Children)
+            foreach (UserControl plugin in canvas1.Children)
             {
-                z.Width = canvas1.RenderSize.Width;
-                z.Height = canvas1.RenderSize.Height;
+                plugin.Width = canvas1.RenderSize.Width;
+                plugin.Height = canvas1.RenderSize.Height;
             }
 
         }
 
-        public void restoret()
+        public void Restore()
         {
             this.Show();
             this.WindowState = WindowState.Normal;
         }
 
-        private void Window_StateChanged_1(object sender, EventArgs e)
+        private void Window_StateChanged(object sender, EventArgs e)
         {
         }
 
